@@ -1,0 +1,46 @@
+using ICSharpCode.SharpZipLib.Zip;
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Resources;
+
+namespace LDDExplorer
+{
+    class UnZip
+    {
+        public UnZip()
+        {
+        }
+        public string ExtractImage(string zipName)
+        {
+            string result = "";
+            string entryName;
+
+            using (ZipFile s = new ZipFile(zipName))
+            {
+                foreach (ZipEntry zipEntry in s)
+                {
+                    if (zipEntry.IsFile)
+                    {
+                        Stream inputStream = s.GetInputStream(zipEntry);
+                        using (StreamReader reader = new StreamReader(inputStream))
+                        {
+                            entryName = zipEntry.Name;
+                            if (entryName.Contains("/"))
+                                entryName = Path.GetFileName(entryName);
+                            if (entryName.Equals("IMAGE100.PNG"))
+                            {
+                                result = Path.GetTempFileName();
+                                Image thumb = Image.FromStream(inputStream);
+                                thumb.Save(result, ImageFormat.Png);
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using LDDExplorer.Properties;
+using System;
+using System.Windows.Forms;
+
+namespace LDDExplorer
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new mainForm());
+        }
+    }
+}
