@@ -1,0 +1,116 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
+using LDDExplorer.Properties;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LDDExplorer.Tests
+{
+    public class ExplorerTests
+    {
+        static readonly string here = AppDomain.CurrentDomain.BaseDirectory;
+
+        [Fact]
+        public void StartShowsLocationsAndAThumbnailOfEachModel()
+        {
+            string models = Folder();
+            string car = Model(Path.Combine(models, "car.lxf"));
+            string house = Model(Path.Combine(Directory.CreateDirectory(Path.Combine(models, "sub")).FullName, "house.lxf"));
+            File.WriteAllText(Path.Combine(models, "corrupt.lxf"), "not a zip");
+
+            mainForm form = Show(models);
+
+            Assert.Equal("Locations", Field<TabControl>(form, "tabControl").SelectedTab.Text);
+            Assert.Equal(models, Field<TextBox>(form, "txtModelsPath").Text);
+            PictureBox[] thumbs = Thumbs(form);
+            Assert.Equal(new[] { car, house }, thumbs.Select(t => t.Tag).OrderBy(t => t));
+            Assert.All(thumbs, t => Assert.NotNull(t.Image));
+            form.Close();
+        }
+
+        [Fact]
+        public void GalleryTakesOnlyLxfFilesAndTheirImage100()
+        {
+            string models = Folder();
+            string noImage = Path.Combine(models, "noimage.lxf");
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(noImage)))
+            {
+                zip.PutNextEntry(new ZipEntry("IMAGE.LXFML"));
+            }
+            Assert.Equal("", new UnZip().ExtractImage(noImage));
+
+            string deep = Path.Combine(Directory.CreateDirectory(Path.Combine(models, "a", "b")).FullName, "deep.lxf");
+            File.WriteAllText(deep, "");
+            File.WriteAllText(Path.Combine(models, "a", "notes.txt"), "");
+            Assert.Equal(new[] { deep, noImage }, UtilitiesIO.CollectFiles(models).OrderBy(f => f));
+        }
+
+        // Helpers
+
+        static mainForm Show(string models, string ldd = "", string lpl = "")
+        {
+            Environment.CurrentDirectory = here;
+            Settings.Default.modelspath = models;
+            Settings.Default.lddpath = ldd;
+            Settings.Default.lplpath = lpl;
+            mainForm form = new mainForm();
+            bool shown = false;
+            form.Shown += (s, e) => shown = true;
+            form.Show();
+            WaitFor(() => shown);
+            return form;
+        }
+
+        static void WaitFor(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.ElapsedMilliseconds < 15000, "timed out");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        static PictureBox[] Thumbs(mainForm form)
+        {
+            return Field<FlowLayoutPanel>(form, "lstModels").Controls.OfType<PictureBox>().ToArray();
+        }
+
+        static string Folder()
+        {
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lddexplorer-" + Guid.NewGuid())).FullName;
+        }
+
+        // A model: a zip holding IMAGE100.PNG and the LXFML of its parts, each "designID materials".
+        static string Model(string path, params string[] parts)
+        {
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(path)))
+            {
+                zip.PutNextEntry(new ZipEntry("IMAGE100.PNG"));
+                using (Bitmap image = new Bitmap(16, 16))
+                {
+                    image.Save(zip, ImageFormat.Png);
+                }
+                zip.PutNextEntry(new ZipEntry("IMAGE100.LXFML"));
+                string bricks = string.Concat(parts.Select(p => p.Split(' ')).Select(p => "<Brick designID=\"" + p[0] + "\"><Part designID=\"" + p[0] + "\" materials=\"" + p[1] + "\"/></Brick>"));
+                byte[] lxfml = System.Text.Encoding.UTF8.GetBytes("<LXFML><Bricks>" + bricks + "</Bricks></LXFML>");
+                zip.Write(lxfml, 0, lxfml.Length);
+            }
+            return path;
+        }
+    }
+}
