@@ -141,7 +141,7 @@ namespace LDDExplorer
             // openFileDialog
             // 
             this.openFileDialog.DefaultExt = "*.exe";
-            this.openFileDialog.Filter = "Application (*.exe)|";
+            this.openFileDialog.Filter = "Application (*.exe)|*.exe";
             // 
             // folderBrowserDialog
             // 

@@ -42,6 +42,7 @@ namespace LDDExplorer
                 m_Watcher.Deleted += new FileSystemEventHandler(file_Changed);
 
                 m_Watcher.Renamed += new RenamedEventHandler(file_Renamed);
+                m_Watcher.SynchronizingObject = this;
                 m_Watcher.IncludeSubdirectories = true;
                 m_Watcher.EnableRaisingEvents = true;
             }
@@ -356,7 +357,7 @@ namespace LDDExplorer
 
         private void mnuExit_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            this.Close();
         }
 
         private void notifyIcon_DoubleClick(object sender, EventArgs e)

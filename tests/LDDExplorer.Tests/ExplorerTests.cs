@@ -53,7 +53,57 @@ namespace LDDExplorer.Tests
             Assert.Equal(new[] { deep, noImage }, UtilitiesIO.CollectFiles(models).OrderBy(f => f));
         }
 
+        [Fact]
+        public void LiveWatchFollowsModelsCreatedRenamedAndDeleted()
+        {
+            string models = Folder();
+            Model(Path.Combine(models, "old.lxf"));
+            mainForm form = Show(models);
+
+            // Copied at once, their events come together.
+            string source = Model(Path.Combine(Folder(), "source.lxf"));
+            string[] copies = new[] { "a.lxf", "b.lxf", "c.lxf", "new.lxf" }.Select(name => Path.Combine(models, name)).ToArray();
+            foreach (string copy in copies) File.Copy(source, copy);
+            WaitFor(() => Thumbs(form).Length == 5 && Thumbs(form).All(t => t.Image != null) && copies.Any(c => Message() == "Created: " + Path.GetFileName(c)));
+            Assert.Contains(Thumbs(form)[0].Tag, copies);
+
+            string renamed = Path.Combine(models, "renamed.lxf");
+            File.Move(copies[3], renamed);
+            WaitFor(() => Thumbs(form).Any(t => t.Tag.Equals(renamed)));
+
+            File.Delete(renamed);
+            WaitFor(() => Thumbs(form).Length == 4);
+            form.Close();
+        }
+
+        [Fact]
+        public void TrayShowsTheWindowAndExitSavesAndCleansUp()
+        {
+            string models = Folder();
+            Model(Path.Combine(models, "car.lxf"));
+            mainForm form = Show(models);
+
+            form.Hide(); // as minimising does: with no window manager, X minimises no window
+            form.GetType().GetMethod("notifyIcon_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            Assert.True(form.Visible);
+            Assert.Equal(FormWindowState.Normal, form.WindowState);
+
+            string[] thumbFiles = Field<System.Collections.Generic.List<string>>(form, "thumbPaths").ToArray();
+            Assert.NotEmpty(thumbFiles);
+            Field<ToolStripMenuItem>(form, "mnuExit").PerformClick();
+            Assert.True(form.IsDisposed);
+            Assert.DoesNotContain(thumbFiles, File.Exists);
+            Settings.Default.Reload();
+            Assert.Equal(models, Settings.Default.modelspath);
+        }
+
         // Helpers
+
+        static string Message()
+        {
+            popupForm popup = Application.OpenForms.OfType<popupForm>().Last();
+            return popup.Controls["lblMessage"].Text;
+        }
 
         static mainForm Show(string models, string ldd = "", string lpl = "")
         {
