@@ -113,9 +113,12 @@ namespace System.Management
                 Thread.Sleep(pollInterval);
                 Dictionary<int, ManagementBaseObject> now = ManagementBaseObject.Processes();
                 Dictionary<int, ManagementBaseObject> from = starts ? now : before, to = starts ? before : now;
-                foreach (ManagementBaseObject process in from.Values.Where(p => !to.ContainsKey((int)p["ProcessID"])).ToList())
+                foreach (ManagementBaseObject process in from.Values)
                 {
+                    // Starts: a new process, or one that runs another program since (fork, then exec). Stops: a process that is gone.
+                    ManagementBaseObject other;
                     string name = (string)process["Name"];
+                    if (to.TryGetValue((int)process["ProcessID"], out other) && (!starts || (string)other["Name"] == name)) continue;
                     if (query.ProcessName != null && !query.ProcessName.Equals(name, StringComparison.OrdinalIgnoreCase)) continue;
                     if (thread != Thread.CurrentThread) return;
                     EventArrived?.Invoke(this, new EventArrivedEventArgs { NewEvent = new ManagementBaseObject().Add("ProcessID", process["ProcessID"]).Add("ProcessName", name) });

@@ -54,6 +54,33 @@ namespace LDDExplorer.Tests
         }
 
         [Fact]
+        public void MessageBoxSaysWhenLddRunsAndCloses()
+        {
+            string ldd = Path.Combine(here, "LDD.exe");
+            mainForm form = Show(Folder(), ldd);
+
+            using (Process running = Process.Start(ldd))
+            {
+                WaitFor(() => Message() == "LEGO Digital Designer is running.");
+                running.Kill();
+            }
+            WaitFor(() => Message() == "LEGO Digital Designer is closed.");
+            form.Close();
+        }
+
+        [Fact]
+        public void LookForFindsLddOnlyWhenItRuns()
+        {
+            string ldd = Path.Combine(here, "LDD.exe");
+            Assert.Equal(0, new popupForm().LookFor(Path.Combine(Folder(), "LDD.exe")));
+            using (Process running = Process.Start(ldd))
+            {
+                Assert.Equal(running.Id, new popupForm().LookFor(ldd));
+                running.Kill();
+            }
+        }
+
+        [Fact]
         public void LiveWatchFollowsModelsCreatedRenamedAndDeleted()
         {
             string models = Folder();
