@@ -33,6 +33,10 @@ namespace LDDExplorer.Tests
             PictureBox[] thumbs = Thumbs(form);
             Assert.Equal(new[] { car, house }, thumbs.Select(t => t.Tag).OrderBy(t => t));
             Assert.All(thumbs, t => Assert.NotNull(t.Image));
+
+            Raise(thumbs.Single(t => t.Tag.Equals(house)), "OnMouseEnter", EventArgs.Empty);
+            Assert.Equal("HOUSE", Field<Label>(form, "lblInfoFile").Text);
+            Assert.Equal(Path.GetDirectoryName(house), Field<Label>(form, "lblInfoPath").Text);
             form.Close();
         }
 
@@ -51,6 +55,27 @@ namespace LDDExplorer.Tests
             File.WriteAllText(deep, "");
             File.WriteAllText(Path.Combine(models, "a", "notes.txt"), "");
             Assert.Equal(new[] { deep, noImage }, UtilitiesIO.CollectFiles(models).OrderBy(f => f));
+        }
+
+        [Fact]
+        public void ClickShowsTheModelsPartsListAndALockedModelGetsNone()
+        {
+            string models = Folder();
+            string car = Model(Path.Combine(models, "car.lxf"), "3001 21", "3003 1", "3001 21");
+            string locked = Model(Path.Combine(models, "locked.lxf"), "3001 21");
+            using (new FileStream(locked, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                mainForm form = Show(models, "", Path.Combine(here, "LDDPartsList.exe"));
+                TextBox list = Field<TextBox>(form, "txtLPLList");
+
+                Raise(Thumbs(form).Single(t => t.Tag.Equals(car)), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.True(list.Visible);
+                Assert.Equal(new[] { "1 x 3003 (1)", "2 x 3001 (21)" }, list.Lines.Where(l => l != "").OrderBy(l => l));
+
+                Raise(Thumbs(form).Single(t => t.Tag.Equals(locked)), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.False(list.Visible);
+                form.Close();
+            }
         }
 
         [Fact]
@@ -155,6 +180,12 @@ namespace LDDExplorer.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
+        }
+
+        // Raises a control's event as Windows Forms does, through its On... method.
+        static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
         }
 
         static T Field<T>(object owner, string name)
