@@ -31,31 +31,6 @@ namespace System.Management
             Properties.Add(new PropertyData { Name = name, Value = value });
             return this;
         }
-
-        // The running processes by id, each with its Name and ExecutablePath.
-        internal static Dictionary<int, ManagementBaseObject> Processes()
-        {
-            Dictionary<int, ManagementBaseObject> processes = new Dictionary<int, ManagementBaseObject>();
-            foreach (string dir in Directory.GetDirectories("/proc"))
-            {
-                int id;
-                if (!int.TryParse(Path.GetFileName(dir), out id)) continue;
-                try
-                {
-                    string name = File.ReadAllText(dir + "/comm").Trim();
-                    string[] args = File.ReadAllText(dir + "/cmdline").Split(new[] { '\0' }, StringSplitOptions.RemoveEmptyEntries);
-                    string path = args.Length > 0 ? args[0] : null;
-                    if (name.StartsWith("mono"))
-                    {
-                        string program = args.Skip(1).FirstOrDefault(a => a.EndsWith(".exe", StringComparison.OrdinalIgnoreCase));
-                        if (program != null) { path = program; name = Path.GetFileName(program); }
-                    }
-                    processes[id] = new ManagementBaseObject().Add("ExecutablePath", path).Add("Name", name).Add("ProcessID", id);
-                }
-                catch (IOException) { } // the process has ended
-            }
-            return processes;
-        }
     }
 
     public class EventQuery
@@ -107,11 +82,11 @@ namespace System.Management
         {
             EventQuery query = Query;
             bool starts = query.ClassName.Equals("Win32_ProcessStartTrace", StringComparison.OrdinalIgnoreCase);
-            Dictionary<int, ManagementBaseObject> before = ManagementBaseObject.Processes();
+            Dictionary<int, ManagementBaseObject> before = ManagementObjectSearcher.Processes();
             while (thread == Thread.CurrentThread)
             {
                 Thread.Sleep(pollInterval);
-                Dictionary<int, ManagementBaseObject> now = ManagementBaseObject.Processes();
+                Dictionary<int, ManagementBaseObject> now = ManagementObjectSearcher.Processes();
                 Dictionary<int, ManagementBaseObject> from = starts ? now : before, to = starts ? before : now;
                 foreach (ManagementBaseObject process in from.Values)
                 {
@@ -136,7 +111,32 @@ namespace System.Management
 
         public IEnumerable<ManagementBaseObject> Get()
         {
-            return ManagementBaseObject.Processes().Values;
+            return Processes().Values;
+        }
+
+        // The running processes by id, each with its Name and ExecutablePath.
+        internal static Dictionary<int, ManagementBaseObject> Processes()
+        {
+            Dictionary<int, ManagementBaseObject> processes = new Dictionary<int, ManagementBaseObject>();
+            foreach (string dir in Directory.GetDirectories("/proc"))
+            {
+                int id;
+                if (!int.TryParse(Path.GetFileName(dir), out id)) continue;
+                try
+                {
+                    string name = File.ReadAllText(dir + "/comm").Trim();
+                    string[] args = File.ReadAllText(dir + "/cmdline").Split(new[] { '\0' }, StringSplitOptions.RemoveEmptyEntries);
+                    string path = args.Length > 0 ? args[0] : null;
+                    if (name.StartsWith("mono"))
+                    {
+                        string program = args.Skip(1).FirstOrDefault(a => a.EndsWith(".exe", StringComparison.OrdinalIgnoreCase));
+                        if (program != null) { path = program; name = Path.GetFileName(program); }
+                    }
+                    processes[id] = new ManagementBaseObject().Add("ExecutablePath", path).Add("Name", name).Add("ProcessID", id);
+                }
+                catch (IOException) { } // the process has ended
+            }
+            return processes;
         }
     }
 }
