@@ -32,8 +32,10 @@ namespace LDDExplorer
                             if (entryName.Equals("IMAGE100.PNG"))
                             {
                                 result = Path.GetTempFileName();
-                                Image thumb = Image.FromStream(inputStream);
-                                thumb.Save(result, ImageFormat.Png);
+                                using (Image thumb = Image.FromStream(inputStream))
+                                {
+                                    thumb.Save(result, ImageFormat.Png);
+                                }
                                 break;
                             }
                         }

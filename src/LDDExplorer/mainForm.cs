@@ -117,9 +117,10 @@ namespace LDDExplorer
                     }
                 };
 
+                string partslistFilePath = Path.Combine(Path.GetDirectoryName(executionEngine), "partslist");
+                File.Delete(partslistFilePath);//...No list of a previous model
                 process.Start();//...Lets Start anyway
                 process.WaitForExit(10000);//...Give it some time but no more than 10sec
-                string partslistFilePath = Path.Combine(Path.GetDirectoryName(executionEngine), "partslist");
                 if (File.Exists(partslistFilePath))
                 {
                     string[] partslist = File.ReadAllLines(partslistFilePath);
@@ -149,7 +150,10 @@ namespace LDDExplorer
                         thumb.Name = "picture" + lstModels.Controls.Count.ToString();
                         thumb.Tag = file;
                         //Calculate thumbnail
-                        thumb.Image = Image.FromFile(thumbFile).GetThumbnailImage(thumb.Width - 2, thumb.Height - 2, null, IntPtr.Zero);
+                        using (Image image = Image.FromFile(thumbFile))
+                        {
+                            thumb.Image = image.GetThumbnailImage(thumb.Width - 2, thumb.Height - 2, null, IntPtr.Zero);
+                        }
                         //add to listview
                         lstModels.Controls.Add(thumb);
                         lstModels.Update();
@@ -330,7 +334,10 @@ namespace LDDExplorer
                                         {
                                             thumbPaths.Add(thumbFile);
                                             //Calculate thumbnail
-                                            thumb.Image = Image.FromFile(thumbFile).GetThumbnailImage(thumb.Width - 2, thumb.Height - 2, null, IntPtr.Zero);
+                                            using (Image image = Image.FromFile(thumbFile))
+                                            {
+                                                thumb.Image = image.GetThumbnailImage(thumb.Width - 2, thumb.Height - 2, null, IntPtr.Zero);
+                                            }
                                         }
                                         //Pull it to the top
                                         lstModels.Controls.SetChildIndex(thumb, 0);

@@ -58,11 +58,13 @@ namespace LDDExplorer.Tests
         }
 
         [Fact]
-        public void ClickShowsTheModelsPartsListAndALockedModelGetsNone()
+        public void ClickShowsTheModelsPartsListAndALockedOrUnreadModelGetsNone()
         {
             string models = Folder();
             string car = Model(Path.Combine(models, "car.lxf"), "3001 21", "3003 1", "3001 21");
             string locked = Model(Path.Combine(models, "locked.lxf"), "3001 21");
+            string unread = Model(Path.Combine(models, "unread.lxf")); // the parts list program writes no list for it
+            File.WriteAllText(Path.Combine(here, "partslist"), "1 x 3001 (21)"); // a list left from an earlier run
             using (new FileStream(locked, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 mainForm form = Show(models, "", Path.Combine(here, "LDDPartsList.exe"));
@@ -73,6 +75,8 @@ namespace LDDExplorer.Tests
                 Assert.Equal(new[] { "1 x 3003 (1)", "2 x 3001 (21)" }, list.Lines.Where(l => l != "").OrderBy(l => l));
 
                 Raise(Thumbs(form).Single(t => t.Tag.Equals(locked)), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.False(list.Visible);
+                Raise(Thumbs(form).Single(t => t.Tag.Equals(unread)), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                 Assert.False(list.Visible);
                 form.Close();
             }
@@ -203,7 +207,7 @@ namespace LDDExplorer.Tests
             return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lddexplorer-" + Guid.NewGuid())).FullName;
         }
 
-        // A model: a zip holding IMAGE100.PNG and the LXFML of its parts, each "designID materials".
+        // A model: a zip holding IMAGE100.PNG and, if it has parts, their LXFML, each "designID materials".
         static string Model(string path, params string[] parts)
         {
             using (ZipOutputStream zip = new ZipOutputStream(File.Create(path)))
@@ -213,6 +217,7 @@ namespace LDDExplorer.Tests
                 {
                     image.Save(zip, ImageFormat.Png);
                 }
+                if (parts.Length == 0) return path;
                 zip.PutNextEntry(new ZipEntry("IMAGE100.LXFML"));
                 string bricks = string.Concat(parts.Select(p => p.Split(' ')).Select(p => "<Brick designID=\"" + p[0] + "\"><Part designID=\"" + p[0] + "\" materials=\"" + p[1] + "\"/></Brick>"));
                 byte[] lxfml = System.Text.Encoding.UTF8.GetBytes("<LXFML><Bricks>" + bricks + "</Bricks></LXFML>");
