@@ -258,12 +258,12 @@ namespace LDDExplorer
                         txtModelsPath.Text = folderBrowserDialog.SelectedPath;
                         if (lstModels.Controls.Count > 0)
                         {
-                            Control control = lstModels.GetNextControl(lstModels.Controls[0], true);
+                            Control control = lstModels.Controls[0];
                             while (control != null)
                             {
                                 control.Dispose();
                                 lstModels.Controls.Remove(control);
-                                control = lstModels.GetNextControl(control, true);
+                                control = (lstModels.Controls.Count > 0) ? lstModels.Controls[0] : null;
                             }
                         }
                         generateThumbnails(folderBrowserDialog.SelectedPath);

@@ -41,6 +41,28 @@ namespace LDDExplorer.Tests
         }
 
         [Fact]
+        public void ChosenPathsAreRememberedAndTheGalleryShowsOnlyTheChosenModels()
+        {
+            string old = Folder();
+            Model(Path.Combine(old, "old.lxf"));
+            mainForm form = Show(old);
+            string models = Folder();
+            string car = Model(Path.Combine(models, "car.lxf"));
+            string lpl = Path.Combine(here, "LDDPartsList.exe");
+
+            Field<FolderBrowserDialog>(form, "folderBrowserDialog").SelectedPath = models;
+            Choose(form, "lblModels_LinkClicked", "lblModelsPath");
+            Field<OpenFileDialog>(form, "openFileDialog").FileName = lpl;
+            Choose(form, "browseFor_LinkClicked", "lblLPLPath");
+
+            Assert.Equal(new[] { car }, Thumbs(form).Select(t => t.Tag));
+            form.Close();
+            Settings.Default.Reload();
+            Assert.Equal(models, Settings.Default.modelspath);
+            Assert.Equal(lpl, Settings.Default.lplpath);
+        }
+
+        [Fact]
         public void GalleryTakesOnlyLxfFilesAndTheirImage100()
         {
             string models = Folder();
@@ -173,6 +195,23 @@ namespace LDDExplorer.Tests
             form.Show();
             WaitFor(() => shown);
             return form;
+        }
+
+        // Clicks a link on the Locations tab and the OK button of the dialog that it opens.
+        static void Choose(mainForm form, string handler, string link)
+        {
+            Timer ok = new Timer { Interval = 100 };
+            ok.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog != null)
+                {
+                    ok.Stop();
+                    dialog.AcceptButton.PerformClick();
+                }
+            };
+            ok.Start();
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { Field<LinkLabel>(form, link), null });
         }
 
         static void WaitFor(Func<bool> condition)
