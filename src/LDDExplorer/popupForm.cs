@@ -20,12 +20,12 @@ namespace LDDExplorer
         private const Int32 margin = 10;
 
         private System.Windows.Forms.Timer msgTimer;
-        private string entrustedName = "";
-        private string entrustedPath = "";
-        private Int32 disposeFormTimer = 0;
+        private string appName = "";
+        private string appPath = "";
+        private Int32 hideFormCountdown = 0;
         private Int32 processID = 0;
 
-        private FileVersionInfo entrustedInfo = null;
+        private FileVersionInfo appInfo = null;
         private ManagementEventWatcher processStartEvent = null;
         private ManagementEventWatcher processStopEvent = null;
 
@@ -109,8 +109,8 @@ namespace LDDExplorer
         private void timer_Tick(object sender, EventArgs e)
         {
             this.Invoke((MethodInvoker)(() => {
-                disposeFormTimer--;
-                if (disposeFormTimer <= 0) { this.Hide(); msgTimer.Stop(); }
+                hideFormCountdown--;
+                if (hideFormCountdown <= 0) { this.Hide(); msgTimer.Stop(); }
             }));
         }
 
@@ -135,20 +135,20 @@ namespace LDDExplorer
             if (text != null && text.Trim() != "") this.lblMessage.Text = text;
 
             // Trigger a timer.
-            this.disposeFormTimer = 2;
+            this.hideFormCountdown = 2;
             this.msgTimer.Start();
         }
 
         /// <summary>
         /// Once LDD is running, sit and wait for it to close - show a message when it does close.
         /// </summary>
-        /// <param name="proccessID"></param>
-        public void getReady(Int32 proccessID)
+        /// <param name="processID"></param>
+        public void getReady(Int32 processID)
         {
             // If LDD is open and we can get a description for it.
-            if (proccessID > 0 && entrustedInfo != null)
+            if (processID > 0 && appInfo != null)
             {
-                this.lblMessage.Text = entrustedInfo.ProductName + " is running.";
+                this.lblMessage.Text = appInfo.ProductName + " is running.";
                 this.msgTimer.Enabled = true;
             }
         }
@@ -160,9 +160,9 @@ namespace LDDExplorer
         public Int32 LookFor(string appPath)
         {
             // Watch for the process to start or stop.
-            this.entrustedPath = appPath;
-            this.entrustedName = Path.GetFileName(appPath);
-            string queryName = (this.entrustedName ?? "").Replace("\\", "\\\\").Replace("'", "\\'");
+            this.appPath = appPath;
+            this.appName = Path.GetFileName(appPath);
+            string queryName = (this.appName ?? "").Replace("\\", "\\\\").Replace("'", "\\'");
             if (this.processStartEvent == null)
             {
                 this.processStartEvent = new ManagementEventWatcher("SELECT * FROM Win32_ProcessStartTrace WHERE ProcessName='" + queryName + "'");
@@ -194,10 +194,10 @@ namespace LDDExplorer
                 {
                     String p = o["Name"].ToString().ToLower();
                     Object o2 = o["ExecutablePath"];
-                    if (o2 != null && p.Equals(entrustedName.ToLower()))
+                    if (o2 != null && p.Equals(appName.ToLower()))
                     {
                         this.processID = Convert.ToInt32(o["ProcessID"]);
-                        this.entrustedInfo = FileVersionInfo.GetVersionInfo(this.entrustedPath);
+                        this.appInfo = FileVersionInfo.GetVersionInfo(this.appPath);
                         break;
                     }
                 }
@@ -215,7 +215,7 @@ namespace LDDExplorer
                 {
                     this.processID = Convert.ToInt32(PD.Value);
                 }
-                if (PD.Name == "ProcessName" && PD.Value.ToString() == this.entrustedName)
+                if (PD.Name == "ProcessName" && PD.Value.ToString() == this.appName)
                 {
                     acquired = true; break;
                 }
@@ -225,8 +225,8 @@ namespace LDDExplorer
             if (acquired)
             {
                 this.Invoke((MethodInvoker)(() => {
-                    this.entrustedInfo = FileVersionInfo.GetVersionInfo(this.entrustedPath);
-                    this.ShowMeAlways(entrustedInfo.ProductName + " is running.");
+                    this.appInfo = FileVersionInfo.GetVersionInfo(this.appPath);
+                    this.ShowMeAlways(appInfo.ProductName + " is running.");
                 }));
             }
             else
@@ -246,7 +246,7 @@ namespace LDDExplorer
                     {
                         this.Invoke((MethodInvoker)(() => {
                             this.processID = 0;
-                            this.ShowMeAlways(entrustedInfo.ProductName + " is closed.");
+                            this.ShowMeAlways(appInfo.ProductName + " is closed.");
                         }));
                         break;
                     }
