@@ -4,14 +4,8 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.IO.Compression;
 using System.Management; // process detection
-using System.Reflection; // application version
-using System.Runtime.InteropServices; // DllImport statements
 using System.Windows.Forms;
-
-using ICSharpCode.SharpZipLib.Core;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace LDDExplorer
 {
@@ -54,7 +48,7 @@ namespace LDDExplorer
             this.barPicture = new PictureBox();
             ((ISupportInitialize)(this.msgIcon)).BeginInit();
             ((ISupportInitialize)(this.barPicture)).BeginInit();
-            base.SuspendLayout();
+            this.SuspendLayout();
 
             this.msgTimer.Interval = 1000;
             this.msgTimer.Tick += new EventHandler(this.timer_Tick);
@@ -64,14 +58,14 @@ namespace LDDExplorer
             this.lblMessage.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 238);
             this.lblMessage.Location = new Point(77, 29);
             this.lblMessage.Name = "lblMessage";
-            this.lblMessage.Size = new Size(68, 0x10);
+            this.lblMessage.Size = new Size(68, 16);
             this.lblMessage.TabIndex = 2;
             this.lblMessage.Text = "Starting. . .";
 
             this.msgIcon.Image = Resources.flag;
             this.msgIcon.Location = new Point(12, 29);
             this.msgIcon.Name = "msgIcon";
-            this.msgIcon.Size = new Size(0x3b, 0x3b);
+            this.msgIcon.Size = new Size(59, 59);
             this.msgIcon.SizeMode = PictureBoxSizeMode.AutoSize;
             this.msgIcon.TabIndex = 1;
             this.msgIcon.TabStop = false;
@@ -79,27 +73,27 @@ namespace LDDExplorer
             this.barPicture.Image = Resources.bar;
             this.barPicture.Location = new Point(0, 0);
             this.barPicture.Name = "barPicture";
-            this.barPicture.Size = new Size(0x18d, 0x11);
+            this.barPicture.Size = new Size(397, 17);
             this.barPicture.SizeMode = PictureBoxSizeMode.AutoSize;
             this.barPicture.TabIndex = 0;
             this.barPicture.TabStop = false;
 
-            base.BackColor = SystemColors.Window;
-            base.BackgroundImage = Resources.bgvertical;
-            base.ClientSize = new Size(0x18d, 100);
-            base.Controls.Add(this.lblMessage);
-            base.Controls.Add(this.msgIcon);
-            base.Controls.Add(this.barPicture);
-            base.FormBorderStyle = FormBorderStyle.None;
-            base.Icon = ((Icon)(resources.GetObject("$this.Icon")));
-            base.Name = "popupForm";
-            base.ShowInTaskbar = false;
-            base.StartPosition = FormStartPosition.Manual;
-            base.TopMost = true;
+            this.BackColor = SystemColors.Window;
+            this.BackgroundImage = Resources.bgvertical;
+            this.ClientSize = new Size(397, 100);
+            this.Controls.Add(this.lblMessage);
+            this.Controls.Add(this.msgIcon);
+            this.Controls.Add(this.barPicture);
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
+            this.Name = "popupForm";
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.Manual;
+            this.TopMost = true;
             ((ISupportInitialize)(this.msgIcon)).EndInit();
             ((ISupportInitialize)(this.barPicture)).EndInit();
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         #endregion Design Logic
@@ -192,9 +186,7 @@ namespace LDDExplorer
             {
                 foreach (ManagementBaseObject o in searcher.Get())
                 {
-                    String p = o["Name"].ToString().ToLower();
-                    Object o2 = o["ExecutablePath"];
-                    if (o2 != null && p.Equals(appName.ToLower()))
+                    if (o["Name"].ToString().ToLower().Equals(appName.ToLower()) && o["ExecutablePath"] != null)
                     {
                         this.processID = Convert.ToInt32(o["ProcessID"]);
                         this.appInfo = FileVersionInfo.GetVersionInfo(this.appPath);
