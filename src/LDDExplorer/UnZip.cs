@@ -17,13 +17,13 @@ namespace LDDExplorer
             string result = "";
             string entryName;
 
-            using (ZipFile s = new ZipFile(zipName))
+            using (ZipFile zipFile = new ZipFile(zipName))
             {
-                foreach (ZipEntry zipEntry in s)
+                foreach (ZipEntry zipEntry in zipFile)
                 {
                     if (zipEntry.IsFile)
                     {
-                        Stream inputStream = s.GetInputStream(zipEntry);
+                        Stream inputStream = zipFile.GetInputStream(zipEntry);
                         using (StreamReader reader = new StreamReader(inputStream))
                         {
                             entryName = zipEntry.Name;

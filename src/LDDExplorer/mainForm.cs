@@ -228,24 +228,24 @@ namespace LDDExplorer
         }
         private void thumb_MouseEnter(object sender, EventArgs e)
         {
-            PictureBox ltSender = (PictureBox)sender;
-            Rectangle r = ltSender.ClientRectangle;
+            PictureBox thumb = (PictureBox)sender;
+            Rectangle r = thumb.ClientRectangle;
             r.Inflate(-2, -2);
-            ControlPaint.DrawBorder(ltSender.CreateGraphics(), ltSender.ClientRectangle, Color.Red, ButtonBorderStyle.Solid);
-            ControlPaint.DrawBorder3D(ltSender.CreateGraphics(), r, Border3DStyle.Bump);
-            lblInfoFile.Text = Path.GetFileNameWithoutExtension(ltSender.Tag.ToString()).ToUpperInvariant();
-            lblInfoPath.Text = Path.GetDirectoryName(ltSender.Tag.ToString());
+            ControlPaint.DrawBorder(thumb.CreateGraphics(), thumb.ClientRectangle, Color.Red, ButtonBorderStyle.Solid);
+            ControlPaint.DrawBorder3D(thumb.CreateGraphics(), r, Border3DStyle.Bump);
+            lblInfoFile.Text = Path.GetFileNameWithoutExtension(thumb.Tag.ToString()).ToUpperInvariant();
+            lblInfoPath.Text = Path.GetDirectoryName(thumb.Tag.ToString());
         }
         private void thumb_MouseClick(object sender, MouseEventArgs e)
         {
-            PictureBox ltSender = (PictureBox)sender;
+            PictureBox thumb = (PictureBox)sender;
             //Show\Hide text controler (partslist)
-            if (txtLPLList.Visible = partsList.ContainsKey(ltSender.Tag.GetHashCode()))
+            if (txtLPLList.Visible = partsList.ContainsKey(thumb.Tag.GetHashCode()))
             {
-                selectedModelPath = ltSender.Tag.ToString();
-                lblInfoFile.Text = Path.GetFileNameWithoutExtension(ltSender.Tag.ToString()).ToUpperInvariant();
-                lblInfoPath.Text = Path.GetDirectoryName(ltSender.Tag.ToString());
-                txtLPLList.Lines = partsList[ltSender.Tag.GetHashCode()];
+                selectedModelPath = thumb.Tag.ToString();
+                lblInfoFile.Text = Path.GetFileNameWithoutExtension(thumb.Tag.ToString()).ToUpperInvariant();
+                lblInfoPath.Text = Path.GetDirectoryName(thumb.Tag.ToString());
+                txtLPLList.Lines = partsList[thumb.Tag.GetHashCode()];
             }
         }
         private void lblModels_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
