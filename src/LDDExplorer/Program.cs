@@ -1,4 +1,3 @@
-using LDDExplorer.Properties;
 using System;
 using System.Windows.Forms;
 

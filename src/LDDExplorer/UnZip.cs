@@ -1,9 +1,7 @@
 using ICSharpCode.SharpZipLib.Zip;
-using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Resources;
 
 namespace LDDExplorer
 {

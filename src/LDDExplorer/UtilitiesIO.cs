@@ -35,11 +35,9 @@ namespace LDDExplorer
                 {
                     for (int i = 0; i < files.Length; i++)
                     {
-                        string file = files[i];
-                        yield return file;
+                        yield return files[i];
                     }
                 }
-                files = null;
             }
         }
         public static bool IsFileLocked(FileInfo file)

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-using System.Collections;
 using System.IO;
 using System.Diagnostics;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace LDDExplorer
 {
