@@ -352,7 +352,7 @@ namespace LDDExplorer
 
             while (fileSystemQueue.Count > 0)
             {
-                FileSystemEventArgs eventArgument = fileSystemQueue.Dequeue();
+                fileSystemQueue.Dequeue();
                 //Attributes
                 Control control = FindByTag(e.OldFullPath);
                 if (control != null) control.Tag = e.FullPath;
